@@ -112,6 +112,7 @@ public class SpaScene : BasePanel {
 			ShowSparkle();
 			progressBar.SetActive(false);
 			nextBtn.SetActive(true);
+			DisableFruits ();
 		}
 	}
 

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A screen of the game.
+/// </summary>
+public class BasePanel : MonoBehaviour {
+}

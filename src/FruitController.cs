@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FruitController : MonoBehaviour {
+
+	public static int count;
+}
