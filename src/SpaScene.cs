@@ -29,10 +29,10 @@ public class SpaScene : BasePanel {
 	/// the scale is saved first and restored afterwards.
 	/// </summary>
 	private void ChangeTex ( GameObject go, UITexture uitex, Texture tex ) {
-		Vector3 vec = go.transform.localScale;
+		Vector3 scale = go.transform.localScale;
 		uitex.mainTexture = tex;
 		uitex.MakePixelPerfect ();
-		go.transform.localScale = vec;
+		go.transform.localScale = scale;
 	}
 	// Use this for initialization
 	void Start () {
